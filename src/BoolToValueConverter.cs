@@ -48,7 +48,7 @@ namespace gallelia.SystemCenter.WebViewControl
     /// <summary>
     /// The converter used for the display height of objects
     /// </summary>
-    public class BoolToHeightConverter : BoolToValueConverter<int>
+    public class BoolToHeightConverter : BoolToValueConverter<double>
     {
 
     }
