@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using gallelia.SystemCenter.WebViewControl;
 using Xunit;
 
 namespace gallelia.SystemCenter.WebViewControl.Tests
