@@ -103,9 +103,9 @@ namespace gallelia.SystemCenter.WebViewControl
         private void tbRefreshInterval_TextChanged(object sender, TextChangedEventArgs e)
         {
             int parsed = 0;
-            // Text that is not a whole number leaves RefreshInterval at its last valid value and
-            // shows the warning. Zero and negative numbers parse and are accepted.
-            if (int.TryParse(tbRefreshInterval.Text,out parsed))
+            // Text that is not a whole number above zero leaves RefreshInterval at its last valid
+            // value and shows the warning.
+            if (int.TryParse(tbRefreshInterval.Text,out parsed) && parsed > 0)
             {
                 RefreshInterval = parsed;
                 this.WarningImage.Visibility = Visibility.Collapsed;

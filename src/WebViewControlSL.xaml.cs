@@ -143,9 +143,10 @@ namespace gallelia.SystemCenter.WebViewControl
                 }
                 
             }
-            else if (e.PropertyName == "RefreshInterval")
+            else if (e.PropertyName == "RefreshInterval" && webViewData.RefreshInterval > 0)
             {
-                // The value is whole seconds, e.g. 90 gives 1 minute 30 seconds.
+                // The value is whole seconds, e.g. 90 gives 1 minute 30 seconds. Zero or a negative
+                // count leaves the interval as it was.
                 timer.Interval = new TimeSpan(0,0,webViewData.RefreshInterval);
             }
         }

@@ -95,8 +95,7 @@ namespace gallelia.SystemCenter.WebViewControl
             {
                 if (_RefreshInterval != value)
                 {
-                    // No range check: zero or a negative count reaches the control's timer
-                    // unchanged.
+                    // No range check here: the control's timer ignores zero or a negative count.
                     _RefreshInterval = value;
                     OnPropertyChanged("RefreshInterval");
                 }
