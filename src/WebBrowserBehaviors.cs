@@ -22,7 +22,7 @@ namespace gallelia.SystemCenter.WebViewControl
         /// <returns>the value of the property</returns>
         public static object GetBindableSource(DependencyObject obj)
         {
-            return (object)obj.GetValue(BindableSourceProperty);
+            return obj.GetValue(BindableSourceProperty);
         }
 
         /// <summary>
@@ -44,8 +44,7 @@ namespace gallelia.SystemCenter.WebViewControl
         /// <param name="e">Arguments of the Dependancy Changed event</param>
         public static void BindableSourcePropertyChanged(DependencyObject o, DependencyPropertyChangedEventArgs e)
         {
-            WebBrowser webBrowser;
-            webBrowser = o as WebBrowser;
+            WebBrowser webBrowser = o as WebBrowser;
 
             // The attached property can be set on any element; only a WebBrowser is navigated,
             // others keep the value with no effect.
